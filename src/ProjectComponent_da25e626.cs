@@ -113,7 +113,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
         {
             // Disposal runs before the base removal so the script can still see the node as part
             // of the document while it tears down; m_script may be null here and is passed as is.
-            ProjectComponentPlugin.DisposeScript(this, (dynamic)m_script);
+            ProjectComponentPlugin.DisposeScript(this, m_script);
             base.RemovedFromDocument(document);
         }
 
