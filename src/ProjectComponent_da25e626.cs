@@ -41,7 +41,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
         /// <summary>
         /// Saved documents find this node by this Guid, so changing it orphans existing instances.
         /// </summary>
-        public override Guid ComponentGuid => new Guid("da25e626-1cbc-49d2-855c-db316a3c2706");
+        public override Guid ComponentGuid => new Guid(s_scriptDataId);
         public override GH_Exposure Exposure => GH_Exposure.primary;
 
         public ProjectComponent_da25e626()
